@@ -34,7 +34,7 @@ namespace SqlServerStandIn
                         byte[] body = ReadMessage(out byte type);
                         if (type == 0x12) Send(Prelogin());
                         else if (type == 0x10) Send(Login(body));
-                        else if (type == 0x01) Send(Batch(Encoding.Unicode.GetString(body, Headers(body), body.Length - Headers(body)), new Dictionary<string, object>()));
+                        else if (type == 0x01) Send(Batch(Encoding.Unicode.GetString(body.AsSpan(Headers(body))), new Dictionary<string, object>()));
                         else if (type == 0x03) Send(Rpc(body));
                     }
                 }
