@@ -1,6 +1,8 @@
 using System;
+using System.Data;
 using System.Linq;
 using BralaRia.ClassManager.BLL;
+using BralaRia.ClassManager.ExUtility;
 using BralaRia.ClassManager.Model;
 using Xunit;
 using static BralaRia.ClassManager.Tests.StandIn;
@@ -11,6 +13,12 @@ namespace BralaRia.ClassManager.Tests
     public class JobTests
     {
         static readonly DateTime When = new DateTime(2026, 12, 10, 9, 30, 15);
+
+        /// <summary>Stores a row that leaves its other columns NULL, as a row written outside the library may.</summary>
+        static void InsertBare(string table, string columns, string values)
+        {
+            DbHelperSQL.ExecuteNonQuery(PubConstant.GetConnectionString(Instance), CommandType.Text, "insert into " + table + "(" + columns + ") values (" + values + ")");
+        }
 
         [Fact]
         public void Public_account_settings_by_id_and_by_site()
@@ -43,13 +51,14 @@ namespace BralaRia.ClassManager.Tests
         {
             var bll = new wap_weixin_Menu_BLL(Instance);
             long site = NewSite();
-            var news = new wap_weixin_Menu_Model { siteid = site, buttonID = 1, name = "News", type = "click", typeValue = "news", addtime = When, makeID = 7 };
+            var news = new wap_weixin_Menu_Model { siteid = site, buttonID = 1, name = "News", type = "click", typeValue = "news", addtime = When, makeID = 7, HangBiaoShi = 4 };
             var shop = new wap_weixin_Menu_Model { siteid = site, buttonID = 2, subButtonID = 1, name = "Shop", type = "view", typeValue = "http://shop", addtime = When };
             news.id = bll.Add(news);
             shop.id = bll.Add(shop);
             var menu = bll.GetListVo("siteid=" + site + " order by buttonID");
             Assert.Equal(new[] { "News", "Shop" }, menu.Select(m => m.name));
             Assert.Equal(7, menu[0].makeID);
+            Assert.Equal(4, menu[0].HangBiaoShi);
             Assert.Equal("http://shop", menu[1].typeValue);
 
             news.name = "Latest news";
@@ -58,6 +67,8 @@ namespace BralaRia.ClassManager.Tests
 
             bll.Delete(shop.id);
             Assert.Equal(new[] { news.id }, bll.GetListVo("siteid=" + site).Select(m => m.id));
+            InsertBare("wap_weixin_Menu", "siteid,buttonID,name", site + ",3,'Bare'");
+            Assert.Equal(0, bll.GetListVo("siteid=" + site + " and name='Bare'")[0].subButtonID);
         }
 
         [Fact]
@@ -65,7 +76,7 @@ namespace BralaRia.ClassManager.Tests
         {
             var bll = new wap_weixin_MsgList_BLL(Instance);
             long site = NewSite();
-            var hello = new wap_weixin_MsgList_Model { siteid = site, defaultType = 1, msgType = 2, keyWord = "hi", title = "Hello", description = "d", picUrl = "p", url = "u", sendMassTime = "", makeID = 3, addTime = When };
+            var hello = new wap_weixin_MsgList_Model { siteid = site, defaultType = 1, msgType = 2, keyWord = "hi", title = "Hello", description = "d", picUrl = "p", url = "u", sendMassTime = "", makeID = 3, addTime = When, HangBiaoShi = 6 };
             hello.id = bll.Add(hello);
             bll.Add(new wap_weixin_MsgList_Model { siteid = site, keyWord = "bye", title = "Bye", description = "", picUrl = "", url = "", sendMassTime = "", addTime = When });
             Assert.Equal(hello.id, bll.GetModel("siteid=" + site + " and keyWord='hi'").id);
@@ -81,6 +92,11 @@ namespace BralaRia.ClassManager.Tests
 
             var page = bll.GetListVo(1, 2, "siteid=" + site, "*", "id", 0, 0);
             Assert.Equal(new[] { "Bye" }, page.Select(m => m.title));
+            wap_weixin_MsgList_Model listed = bll.GetListVo(1, 1, "siteid=" + site, "*", "id", 0, 0)[0];
+            Assert.Equal("u", listed.url);
+            Assert.Equal(6, listed.HangBiaoShi);
+            InsertBare("wap_weixin_MsgList", "siteid,title", site + ",'Bare'");
+            Assert.Equal(0, bll.GetListVo(1, 3, "siteid=" + site, "*", "id", 0, 0)[0].sendTimes);
         }
 
         [Fact]
@@ -118,6 +134,8 @@ namespace BralaRia.ClassManager.Tests
 
             var page = bll.GetListVo(1, 2, "siteid=" + site, "*", "id", 0, 0);
             Assert.Equal(new[] { "Wang" }, page.Select(m => m.nickname));
+            InsertBare("wap_weixin_ReceiveMsg", "siteid,nickname", site + ",'Bare'");
+            Assert.Equal(0, bll.GetListVo(1, 3, "siteid=" + site, "*", "id", 0, 0)[0].msgType);
 
             bll.Delete(second);
             Assert.Null(bll.GetModel(second));

@@ -417,16 +417,18 @@ namespace BralaRia.ClassManager.DAL
                 BralaRia.ClassManager.Model.wap_weixin_MsgList_Model wap_weixin_MsgList=new BralaRia.ClassManager.Model.wap_weixin_MsgList_Model ();
                 wap_weixin_MsgList.id = long.Parse(dr["id"].ToString());
                 wap_weixin_MsgList.siteid = long.Parse(dr["siteid"].ToString());
-                wap_weixin_MsgList.defaultType = long.Parse(dr["defaultType"].ToString());
-                wap_weixin_MsgList.msgType = long.Parse(dr["msgType"].ToString());
+                if (dr["defaultType"].ToString() != "") wap_weixin_MsgList.defaultType = long.Parse(dr["defaultType"].ToString());
+                if (dr["msgType"].ToString() != "") wap_weixin_MsgList.msgType = long.Parse(dr["msgType"].ToString());
                 wap_weixin_MsgList.keyWord = (dr["keyWord"].ToString());
                 wap_weixin_MsgList.title = (dr["title"].ToString());
                 wap_weixin_MsgList.description = (dr["description"].ToString());
                 wap_weixin_MsgList.picUrl = (dr["picUrl"].ToString());
-                wap_weixin_MsgList.sendTimes = long.Parse(dr["sendTimes"].ToString());
+                wap_weixin_MsgList.url = (dr["url"].ToString());
+                if (dr["sendTimes"].ToString() != "") wap_weixin_MsgList.sendTimes = long.Parse(dr["sendTimes"].ToString());
                 wap_weixin_MsgList.sendMassTime = (dr["sendMassTime"].ToString());
-                wap_weixin_MsgList.makeID = long.Parse(dr["makeID"].ToString());
-                wap_weixin_MsgList.addTime = DateTime.Parse(dr["addTime"].ToString());
+                if (dr["makeID"].ToString() != "") wap_weixin_MsgList.makeID = long.Parse(dr["makeID"].ToString());
+                if (dr["addTime"].ToString() != "") wap_weixin_MsgList.addTime = DateTime.Parse(dr["addTime"].ToString());
+                if (dr["HangBiaoShi"].ToString() != "") wap_weixin_MsgList.HangBiaoShi = long.Parse(dr["HangBiaoShi"].ToString());
                 model.Add(wap_weixin_MsgList);
             }
 

@@ -286,9 +286,9 @@ namespace BralaRia.ClassManager.DAL
                 wap_weixin_ReceiveMsg.city = (dr["city"].ToString());
                 wap_weixin_ReceiveMsg.headimg = (dr["headimg"].ToString());
                 wap_weixin_ReceiveMsg.content = (dr["content"].ToString());
-                wap_weixin_ReceiveMsg.msgType = long.Parse(dr["msgType"].ToString());
-                wap_weixin_ReceiveMsg.addtime = DateTime.Parse(dr["addtime"].ToString());
-                wap_weixin_ReceiveMsg.HangBiaoShi = long.Parse(dr["HangBiaoShi"].ToString());
+                if (dr["msgType"].ToString() != "") wap_weixin_ReceiveMsg.msgType = long.Parse(dr["msgType"].ToString());
+                if (dr["addtime"].ToString() != "") wap_weixin_ReceiveMsg.addtime = DateTime.Parse(dr["addtime"].ToString());
+                if (dr["HangBiaoShi"].ToString() != "") wap_weixin_ReceiveMsg.HangBiaoShi = long.Parse(dr["HangBiaoShi"].ToString());
                 model.Add(wap_weixin_ReceiveMsg);
             }
 
