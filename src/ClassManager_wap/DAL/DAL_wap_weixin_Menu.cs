@@ -371,7 +371,7 @@ parameters[9].Value = strWhere;
                 temp.typeValue = dr["typeValue"].ToString();
                 if (dr["makeID"].ToString() != "") temp.makeID = long.Parse(dr["makeID"].ToString());
                 if (dr["addtime"].ToString() != "") temp.addtime = DateTime.Parse(dr["addtime"].ToString());
-            if (dr["HangBiaoShi"].ToString() != "") temp.HangBiaoShi = long.Parse(dr["HangBiaoShi"].ToString());
+                if (dr["HangBiaoShi"].ToString() != "") temp.HangBiaoShi = long.Parse(dr["HangBiaoShi"].ToString());
                 result.Add(temp);
             }
             return result;
