@@ -53,9 +53,9 @@ namespace BralaRia.ClassManager.BLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public BralaRia.ClassManager.Model.wap_weixin_PlugConfig_Model GetModel(string siteid)
+        public BralaRia.ClassManager.Model.wap_weixin_PlugConfig_Model GetModel(string strWhere)
         {
-            return dal.GetModel(siteid);     
+            return dal.GetModel(strWhere);     
         }
 
 
