@@ -385,7 +385,7 @@ namespace BralaRia.ClassManager.DAL
         public List<BralaRia.ClassManager.Model.wap_weixin_MsgList_Model> GetListVo(long PageSize, long PageIndex, string strWhere, string ShowFldName, string OrderfldName, long TotalCount, long OrderType)
         {
             StringBuilder strSql = new StringBuilder();
-            List<BralaRia.ClassManager.Model.wap_weixin_MsgList_Model> model = new List<BralaRia.ClassManager.Model.wap_weixin_MsgList_Model>();
+            List<BralaRia.ClassManager.Model.wap_weixin_MsgList_Model> result = new List<BralaRia.ClassManager.Model.wap_weixin_MsgList_Model>();
             strSql.Append("exec UP_GetRecordByPageOrder @tblName,@fldName,@OrderfldName,@StatfldName,@TotalCount,@PageSize,@PageIndex,@IsReCount,@OrderType,@strWhere");
             SqlParameter[] parameters = {
 					new SqlParameter("@tblName", SqlDbType.VarChar),
@@ -429,10 +429,10 @@ namespace BralaRia.ClassManager.DAL
                 if (dr["makeID"].ToString() != "") wap_weixin_MsgList.makeID = long.Parse(dr["makeID"].ToString());
                 if (dr["addTime"].ToString() != "") wap_weixin_MsgList.addTime = DateTime.Parse(dr["addTime"].ToString());
                 if (dr["HangBiaoShi"].ToString() != "") wap_weixin_MsgList.HangBiaoShi = long.Parse(dr["HangBiaoShi"].ToString());
-                model.Add(wap_weixin_MsgList);
+                result.Add(wap_weixin_MsgList);
             }
 
-            return model;
+            return result;
 
         }
         #endregion  ExtensionMethod

@@ -271,7 +271,7 @@ namespace BralaRia.ClassManager.DAL
 
         public List<BralaRia.ClassManager.Model.wap_weixin_ReceiveMsg_Model> GetListVo(long PageSize, long PageIndex, string strWhere, string ShowFldName, string OrderfldName, long TotalCount, long OrderType)
         {
-            List<BralaRia.ClassManager.Model.wap_weixin_ReceiveMsg_Model> model = new List<BralaRia.ClassManager.Model.wap_weixin_ReceiveMsg_Model>();
+            List<BralaRia.ClassManager.Model.wap_weixin_ReceiveMsg_Model> result = new List<BralaRia.ClassManager.Model.wap_weixin_ReceiveMsg_Model>();
             DataSet ds = GetList(PageSize, PageIndex, strWhere, ShowFldName, OrderfldName, TotalCount, OrderType);
             if (ds == null || ds.Tables.Count <= 0 || ds.Tables[0].Rows.Count <= 0) return null;
 
@@ -289,10 +289,10 @@ namespace BralaRia.ClassManager.DAL
                 if (dr["msgType"].ToString() != "") wap_weixin_ReceiveMsg.msgType = long.Parse(dr["msgType"].ToString());
                 if (dr["addtime"].ToString() != "") wap_weixin_ReceiveMsg.addtime = DateTime.Parse(dr["addtime"].ToString());
                 if (dr["HangBiaoShi"].ToString() != "") wap_weixin_ReceiveMsg.HangBiaoShi = long.Parse(dr["HangBiaoShi"].ToString());
-                model.Add(wap_weixin_ReceiveMsg);
+                result.Add(wap_weixin_ReceiveMsg);
             }
 
-            return model;
+            return result;
 
         }
 
