@@ -277,7 +277,6 @@ namespace BralaRia.ClassManager.DAL
             {
                 strSql.Append(" where " + strWhere);
             }
-            ;
             return int.Parse(DbHelperSQL.ExecuteScalar(_ConnStr, CommandType.Text, strSql.ToString()).ToString());
 		}
 		/// <summary>
@@ -292,7 +291,6 @@ namespace BralaRia.ClassManager.DAL
 			{
 				strSql.Append(" where "+strWhere);
 			}
-			;
             return DbHelperSQL.ExecuteDataset(_ConnStr, CommandType.Text, strSql.ToString());
 		}
 		/// <summary>
