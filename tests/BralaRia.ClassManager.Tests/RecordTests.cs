@@ -10,7 +10,7 @@ using static BralaRia.ClassManager.Tests.StandIn;
 namespace BralaRia.ClassManager.Tests
 {
     [Collection("stand-in")]
-    public class JobTests
+    public class RecordTests
     {
         static readonly DateTime When = new DateTime(2026, 12, 10, 9, 30, 15);
 
